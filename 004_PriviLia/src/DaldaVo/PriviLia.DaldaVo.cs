@@ -18,7 +18,6 @@ namespace PriviLia.DaldaVo
 		public System.Web.HttpResponse Response;
 		public System.Web.HttpServerUtility Server;
 		public System.Web.SessionState.HttpSessionState Session;
-		public System.Runtime.InteropServices.Marshal Marshal;
 		public ooReportClass m_pPriviLia;
 		public PriviLia.ETXML.HttpXMLClass m_pETXml;
 		protected System.Data.OleDb.OleDbConnection m_dbConn;
@@ -96,13 +95,13 @@ namespace PriviLia.DaldaVo
 		/// </summary>
 		~DaldaVo()
 		{
-			if(m_pETXml != null)
+			if(m_pETXml != null && Marshal.IsComObject(m_pETXml))
 			{
                     Marshal.ReleaseComObject(m_pETXml);
 				m_pETXml = null;
 			}
 
-			if(m_pPriviLia != null)
+			if(m_pPriviLia != null && Marshal.IsComObject(m_pPriviLia))
 			{
 				Marshal.ReleaseComObject(m_pPriviLia);
 				m_pPriviLia = null;

@@ -1079,12 +1079,8 @@ namespace PriviLia.DaldaVo
 				//查找绑定字段在该hashtable中的下标
 				for(int iiIdx=0;iiIdx<myReader.FieldCount;iiIdx++)
 				{
-					strETFldName = myReader.GetName(iiIdx);
-					if( string.Compare(strETFldName,strBindFldName,true) == 0)
+					if( string.Compare(myReader.GetName(iiIdx),strBindFldName,true) == 0)
 					{
-						// Two ETSet fields bound to the same column make Add throw here. This runs
-						// before the try, so the exception leaves the method and the reader stays
-						// open.
 						hashFlds.Add(strETFldName, iiIdx);
 						break;
 					}
@@ -1227,8 +1223,7 @@ namespace PriviLia.DaldaVo
 				//查找绑定字段在该hashtable中的下标
 				for(int iiIdx=0;iiIdx<myReader.FieldCount;iiIdx++)
 				{
-					strETFldName = myReader.GetName(iiIdx);
-					if( string.Compare(strETFldName,strBindFldName,true) == 0)
+					if( string.Compare(myReader.GetName(iiIdx),strBindFldName,true) == 0)
 					{
 						hashFlds.Add(strETFldName, iiIdx);
 						break;
@@ -1686,8 +1681,7 @@ namespace PriviLia.DaldaVo
                    //查找绑定字段在该hashtable中的下标
                     for(int iiIdx=0;iiIdx<myReader.FieldCount;iiIdx++)
                     {
-                      strETFldName = myReader.GetName(iiIdx);
-                      if( string.Compare(strETFldName,strBindFldName,true) == 0)
+                      if( string.Compare(myReader.GetName(iiIdx),strBindFldName,true) == 0)
                       {
                         hashFlds.Add(strETFldName, iiIdx);
                         break;
@@ -1807,8 +1801,7 @@ namespace PriviLia.DaldaVo
                     //查找绑定字段在该hashtable中的下标
                     for(int iiIdx=0;iiIdx<myReader.FieldCount;iiIdx++)
                     {
-                    strETFldName = myReader.GetName(iiIdx);
-                    if( string.Compare(strETFldName,strBindFldName,true) == 0)
+                    if( string.Compare(myReader.GetName(iiIdx),strBindFldName,true) == 0)
                      {
                      hashFlds.Add(strETFldName, iiIdx);
                     break;

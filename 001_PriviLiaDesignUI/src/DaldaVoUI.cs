@@ -84,6 +84,7 @@ namespace PriviLiaDesignUI
 				try 
 				{ 
 					m_objRpt = new PriviLia.DaldaVo.DaldaVo( );    //new一个DaldaVo对象
+					m_objRpt.BgColor = ToHtmlColor( m_clrBgColor );
 				} 
 				catch ( Exception TXError ) 
 				{

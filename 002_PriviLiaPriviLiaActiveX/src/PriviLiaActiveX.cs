@@ -62,7 +62,7 @@ namespace PriviLia.PriviLiaActiveX
 
 		private Hashtable m_mapETSetStyle;
 
-		private string m_strCodebase = "http://downloads.example/PriviLia/PriviLia.cab#version=1,1,6,50426'";
+		private string m_strCodebase = "http://downloads.example/PriviLia/PriviLia.cab#version=1,1,6,50426";
 		#endregion
 
 		#region 保护方法
@@ -712,11 +712,11 @@ namespace PriviLia.PriviLiaActiveX
 
 			if (m_strLicense != null && m_strLicense.Trim() != "")
 			{
-				Response.Write("<param name='Lic' value='" + m_strLicense + "'>\r\n");
+				writer.Write("<param name='Lic' value='" + m_strLicense + "'>\r\n");
 			}
 			else if (m_strLicenseVFilepath != null && m_strLicenseVFilepath.Trim() != "")
 			{
-				Response.Write("<param name='LicFile' value='" + m_strLicenseVFilepath + "'>\r\n");
+				writer.Write("<param name='LicFile' value='" + m_strLicenseVFilepath + "'>\r\n");
 			}
 			
 			writer.Write("</object>\r\n");

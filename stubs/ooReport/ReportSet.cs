@@ -22,7 +22,7 @@ namespace PriviLia.DaldaVo
 			Name = strName;
 		}
 
-		int IndexOf(string strField)
+		public int IndexOf(string strField)
 		{
 			return Fields.FindIndex(f => string.Equals(f, strField, StringComparison.OrdinalIgnoreCase));
 		}

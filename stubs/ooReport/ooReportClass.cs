@@ -358,9 +358,10 @@ namespace PriviLia.DaldaVo
 
 		public Cell GetCell(int nRow, int nCol)
 		{
-			GridRow row = GetRow(nRow);
-			if (row == null || nCol < 1 || nCol > GetColCount())
+			List<GridRow> grid = BuildGrid();
+			if (nRow < 1 || nRow > grid.Count || nCol < 1 || nCol > ColCount(grid))
 				return null;
+			GridRow row = grid[nRow - 1];
 			return new ReportCell(nCol <= row.Texts.Count ? row.Texts[nCol - 1] : "");
 		}
 
@@ -368,7 +369,7 @@ namespace PriviLia.DaldaVo
 		{
 			if (m_objAliasSet == null)
 				return null;
-			int index = m_objAliasSet.Fields.FindIndex(f => string.Equals(f, strAliasName, StringComparison.OrdinalIgnoreCase));
+			int index = m_objAliasSet.IndexOf(strAliasName);
 			return index < 0 ? null : GetCell(m_nRows + index + 1, 2);
 		}
 

@@ -1320,6 +1320,7 @@ namespace PriviLia.PriviLiaActiveX
 					if (strTemp.Length > 1)
 					{
 						strColName = strTemp[1];
+						strFildValue = "";
 						
 						for (j = 0; j < myReader.FieldCount; j++)
 						{
@@ -1333,15 +1334,13 @@ namespace PriviLia.PriviLiaActiveX
 						
 						strFildName = strTemp[0];
 						
-						break;
+						Response.Write("  <" + strFildName + ">");
+						Response.Write("<![CDATA[");
+						Response.Write(strFildValue);
+						Response.Write("]]>");
+						Response.Write("</" + strFildName + ">\r\n");
 					}
 				}
-				
-				Response.Write("  <" + strFildName + ">");
-				Response.Write("<![CDATA[");
-				Response.Write(strFildValue);
-				Response.Write("]]>");
-				Response.Write("</" + strFildName + ">\r\n");
 
 				Response.Write("</Row>\r\n");
 			}
@@ -1465,6 +1464,7 @@ namespace PriviLia.PriviLiaActiveX
 					if (strTemp.Length > 1)
 					{
 						strColName = strTemp[1];
+						strFildValue = "";
 						
 						for (j = 0; j < myReader.FieldCount; j++)
 						{
@@ -1478,15 +1478,13 @@ namespace PriviLia.PriviLiaActiveX
 						
 						strFildName = strTemp[0];
 						
-						break;
+						Response.Write("  <" + strFildName + ">");
+						Response.Write("<![CDATA[");
+						Response.Write(strFildValue);
+						Response.Write("]]>");
+						Response.Write("</" + strFildName + ">\r\n");
 					}
 				}
-				
-				Response.Write("  <" + strFildName + ">");
-				Response.Write("<![CDATA[");
-				Response.Write(strFildValue);
-				Response.Write("]]>");
-				Response.Write("</" + strFildName + ">\r\n");
 
 				Response.Write("</Row>\r\n");
 			}
@@ -1949,6 +1947,7 @@ namespace PriviLia.PriviLiaActiveX
 					if (strTemp.Length > 1)
 					{
 						strColName = strTemp[1];
+						strFildValue = "";
 						
 						for (j = 0; j < myReader.FieldCount; j++)
 						{
@@ -1962,15 +1961,13 @@ namespace PriviLia.PriviLiaActiveX
 						
 						strFildName = strTemp[0];
 						
-						break;
+						Response.Write("  <" + strFildName + ">");
+						Response.Write("<![CDATA[");
+						Response.Write(strFildValue);
+						Response.Write("]]>");
+						Response.Write("</" + strFildName + ">\r\n");
 					}
 				}
-				
-				Response.Write("  <" + strFildName + ">");
-				Response.Write("<![CDATA[");
-				Response.Write(strFildValue);
-				Response.Write("]]>");
-				Response.Write("</" + strFildName + ">\r\n");
 			}
 			
 			Response.Write("</AliasData>\r\n");
@@ -2092,6 +2089,7 @@ namespace PriviLia.PriviLiaActiveX
 					if (strTemp.Length > 1)
 					{
 						strColName = strTemp[1];
+						strFildValue = "";
 						
 						for (j = 0; j < myReader.FieldCount; j++)
 						{
@@ -2105,15 +2103,13 @@ namespace PriviLia.PriviLiaActiveX
 						
 						strFildName = strTemp[0];
 						
-						break;
+						Response.Write("  <" + strFildName + ">");
+						Response.Write("<![CDATA[");
+						Response.Write(strFildValue);
+						Response.Write("]]>");
+						Response.Write("</" + strFildName + ">\r\n");
 					}
 				}
-				
-				Response.Write("  <" + strFildName + ">");
-				Response.Write("<![CDATA[");
-				Response.Write(strFildValue);
-				Response.Write("]]>");
-				Response.Write("</" + strFildName + ">\r\n");
 			}
 			
 			Response.Write("</AliasData>\r\n");

@@ -53,8 +53,8 @@ namespace PriviLiaDesignUI
 				}
 				try
 				{
-					PriviLiaComponentEditorForm frm = new PriviLiaComponentEditorForm( objPriviLia );
-					frm.ShowDialog();
+					using ( PriviLiaComponentEditorForm frm = new PriviLiaComponentEditorForm( objPriviLia ) )
+						blnCommitted = frm.ShowDialog() == DialogResult.OK;
 				}
 				finally
 				{

@@ -102,6 +102,7 @@ namespace PriviLiaDesignUI
 			// 
 			// Ok
 			// 
+			this.Ok.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Ok.Location = new System.Drawing.Point(224, 192);
 			this.Ok.Name = "Ok";
 			this.Ok.Size = new System.Drawing.Size(96, 24);

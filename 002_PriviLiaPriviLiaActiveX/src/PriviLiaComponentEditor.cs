@@ -82,8 +82,10 @@ namespace PriviLia.PriviLiaActiveX
 	
 				PriviLiaComponentEditorForm ef;
 				try {
-					ef = new PriviLiaComponentEditorForm( pPriviLia );
-					ef.Show();
+					using( ef = new PriviLiaComponentEditorForm( pPriviLia ) )
+					{
+						bRetVal = ( ef.ShowDialog() == DialogResult.OK );
+					}
 				}
 				finally {
 			

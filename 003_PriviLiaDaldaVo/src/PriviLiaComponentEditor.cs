@@ -62,8 +62,10 @@ namespace PriviLia.DaldaVo
                 try
                 {
                     //编辑器实现
-                    PriviLiaComponentEditorForm objForm = new PriviLiaComponentEditorForm(objcontrol);
-                    objForm.ShowDialog();
+                    using (PriviLiaComponentEditorForm objForm = new PriviLiaComponentEditorForm(objcontrol))
+                    {
+                        changed = objForm.ShowDialog() == DialogResult.OK;
+                    }
                 }
                 finally
                 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Windows.Forms;
 
 namespace DesignHost
 {
@@ -33,10 +32,8 @@ namespace DesignHost
 			}
 
 			ComponentEditor editor = (ComponentEditor)TypeDescriptor.GetEditor(control, typeof(ComponentEditor));
-			editor.EditComponent(control);
-			// A modeless builder lives as long as the host's message loop.
-			if (Application.OpenForms.Count > 0)
-				Application.Run(Application.OpenForms[0]);
+			// The builder's form is modal: this returns when it closes, telling whether it changed anything.
+			Console.WriteLine(editor.EditComponent(control) ? "changed" : "unchanged");
 			return 0;
 		}
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -33,6 +34,54 @@ namespace PriviLia.Tests
 			}
 		}
 
+		/// <summary>
+		/// A designer's site: the services of a design surface's host.
+		/// </summary>
+		sealed class DesignSite : ISite
+		{
+			public readonly DesignSurface Surface = new DesignSurface();
+			public IComponent Component { get; set; }
+			public IContainer Container { get { return null; } }
+			public bool DesignMode { get { return true; } }
+			public string Name { get; set; }
+			public object GetService(Type serviceType) { return Surface.GetService(serviceType); }
+		}
+
+		/// <summary>
+		/// Runs the control's builder in a designer, pressing the named button of its modal form
+		/// (none: closes it). Tells whether the builder reported a change and committed it.
+		/// </summary>
+		static bool EditInDesigner(System.Web.UI.Control control, string strButton, out bool bCommitted)
+		{
+			DesignSite site = new DesignSite();
+			control.Site = site;
+			bool bChanged = false, bClosed = false;
+			((IComponentChangeService)site.GetService(typeof(IComponentChangeService))).ComponentChanged += delegate { bChanged = true; };
+			bool bCommit = false;
+			((IDesignerHost)site.GetService(typeof(IDesignerHost))).TransactionClosed += (s, e) => bCommit = e.TransactionCommitted;
+			EventHandler press = null;
+			press = delegate
+			{
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+				if (form == null)
+					return;
+				Application.Idle -= press;
+				bClosed = true;
+				if (strButton == null)
+					form.Close();
+				else
+					((Button)form.Controls.Find(strButton, true).Single()).PerformClick();
+			};
+			Application.Idle += press;
+			ComponentEditor editor = (ComponentEditor)TypeDescriptor.GetEditor(control, typeof(ComponentEditor));
+			bool bResult = editor.EditComponent(control);
+			Assert.True(bClosed);
+			Assert.Empty(Application.OpenForms.Cast<Form>());
+			Assert.Equal(bResult, bChanged);
+			bCommitted = bCommit;
+			return bResult;
+		}
+
 		static readonly string[] TemplateSets = { "AliasSet.AliasSet1", "ETSet.Orders", "ETSet.Items" };
 
 		[Fact]
@@ -43,6 +92,12 @@ namespace PriviLia.Tests
 			Assert.Empty(ListedSets(new DaldaVo.PriviLiaComponentEditorForm(control)));
 			control.Filename = "report.xml";
 			Assert.Equal(TemplateSets, ListedSets(new DaldaVo.PriviLiaComponentEditorForm(control)));
+
+			bool bCommitted;
+			Assert.True(EditInDesigner(control, "Ok", out bCommitted));
+			Assert.True(bCommitted);
+			Assert.False(EditInDesigner(control, "Cancle", out bCommitted));
+			Assert.False(bCommitted);
 		}
 
 		[Fact]
@@ -55,17 +110,23 @@ namespace PriviLia.Tests
 			Assert.Equal(TemplateSets, ListedSets(new PriviLiaDesignUI.PriviLiaComponentEditorForm(control)));
 			control.Filename = "missing.xml";
 			Assert.Empty(ListedSets(new PriviLiaDesignUI.PriviLiaComponentEditorForm(control)));
+
+			bool bCommitted;
+			Assert.True(EditInDesigner(control, "Ok", out bCommitted));
+			Assert.True(bCommitted);
+			Assert.False(EditInDesigner(control, "Cancle", out bCommitted));
+			Assert.False(bCommitted);
 		}
 
 		[Fact]
 		public void PriviLiaActiveXBuilderOpensItsForm()
 		{
 			PriviLiaActiveX.PriviLiaActiveX control = new PriviLiaActiveX.PriviLiaActiveX();
-			ComponentEditor editor = (ComponentEditor)TypeDescriptor.GetEditor(control, typeof(ComponentEditor));
-			Assert.False(editor.EditComponent(control));
-			Form form = Application.OpenForms.OfType<PriviLiaActiveX.PriviLiaComponentEditorForm>().Single();
-			Assert.True(form.Visible);
-			form.Close();
+			Assert.IsType<PriviLiaActiveX.PriviLiaComponentEditor>(TypeDescriptor.GetEditor(control, typeof(ComponentEditor)));
+			// The form is modal: the edit ends when it closes, and the empty form changes nothing.
+			bool bCommitted;
+			Assert.False(EditInDesigner(control, null, out bCommitted));
+			Assert.False(bCommitted);
 		}
 	}
 }

@@ -189,7 +189,7 @@ namespace PriviLia.PriviLiaActiveX
 				string strHeadpath= strVFilepath.Substring(
 					0, idxLastSplash + 1);
 				
-				strShortname = Server.UrlEncode(strShortname);
+				strShortname = Server.UrlEncode(strShortname).Replace("+", "%20");
 			
 				strVFilepath = strHeadpath + strShortname;
 			}
@@ -472,6 +472,7 @@ namespace PriviLia.PriviLiaActiveX
 		// 承接重载标准数据绑定方法
 		public override void DataBind()
 		{
+			base.DataBind();
 			m_bIsBindData = true;
 		}
 		#endregion
@@ -594,6 +595,11 @@ namespace PriviLia.PriviLiaActiveX
 		#region 响应HTML
 		protected override void Render(HtmlTextWriter writer)
 		{
+			if (this.ID == null || this.ID == "")
+			{
+				this.ID = "PriviLia1";
+			}
+			
 			writer.Write("<object classid='clsid:D0CB6A0C-E656-4BF4-BD2D-6AE5EC183D7C' id='" +
 				this.ID.ToString() + "' ");
 			
@@ -807,15 +813,17 @@ namespace PriviLia.PriviLiaActiveX
 			Resp.Write("<object classid='clsid:D0CB6A0C-E656-4BF4-BD2D-6AE5EC183D7C' id='" +
 				this.ID.ToString() + "' ");
 			
+			Resp.Write(" style=\"");
 			if (m_bAbsolute)
 			{
-				Resp.Write(" style='POSITION: absolute; TOP:" + this.Style["TOP"] +
-					";LEFT:" + this.Style["LEFT"] + ";'  ");
+				Resp.Write("POSITION: absolute; TOP:" + this.Style["TOP"] +
+					";LEFT:" + this.Style["LEFT"] + "; ");
 			}
 			if (m_strObjectStyle != null && m_strObjectStyle != "")
 			{
-				Resp.Write(" style=\"" + m_strObjectStyle + "\"  ");
+				Resp.Write(m_strObjectStyle);
 			}
+			Resp.Write("\"  ");
 
 			Resp.Write(" width='" + this.Width.ToString() +
 				"' height='" + this.Height.ToString() + "' ");
@@ -1003,17 +1011,17 @@ namespace PriviLia.PriviLiaActiveX
 				{
 					if (String.Compare(item.Type, "ETSet", true) == 0)
 					{
-						if (item.DataSource.GetType().Name == "DataSet")
+						if (item.DataSource is DataSet)
 						{
 							this.ResponseETSetDataXML(item.Name.ToString(),
 									((DataSet)item.DataSource), Response);
 						}
-						else if (item.DataSource.GetType().Name == "DataTable")
+						else if (item.DataSource is DataTable)
 						{
 							this.ResponseETSetDataXML(item.Name.ToString(),
 									((DataTable)item.DataSource), Response);
 						}
-						else if (item.DataSource.GetType().Name == "DataView")
+						else if (item.DataSource is DataView)
 						{
 							this.ResponseETSetDataXML(item.Name.ToString(),
 							((DataView)item.DataSource), Response);
@@ -1036,17 +1044,17 @@ namespace PriviLia.PriviLiaActiveX
 					}
 					else
 					{
-						if (item.DataSource.GetType().Name == "DataSet")
+						if (item.DataSource is DataSet)
 						{
 							this.ResponseAliasSetDataXML(item.Name.ToString(),
 									((DataSet)item.DataSource), Response);
 						}
-						else if (item.DataSource.GetType().Name == "DataTable")
+						else if (item.DataSource is DataTable)
 						{
 							this.ResponseAliasSetDataXML(item.Name.ToString(),
 									((DataTable)item.DataSource), Response);
 						}
-						else if (item.DataSource.GetType().Name == "DataView")
+						else if (item.DataSource is DataView)
 						{
 							this.ResponseAliasSetDataXML(item.Name.ToString(),
 									((DataView)item.DataSource), Response);
@@ -1076,19 +1084,19 @@ namespace PriviLia.PriviLiaActiveX
 				{
 					if (String.Compare(item.Type, "ETSet", true) == 0)
 					{
-						if (item.DataSource.GetType().Name == "DataSet")
+						if (item.DataSource is DataSet)
 						{
 							this.ResponseETSetDataXML(item.Name.ToString(),
 									((DataSet)item.DataSource), item.GetFields(),
 									Response);
 						}
-						else if (item.DataSource.GetType().Name == "DataTable")
+						else if (item.DataSource is DataTable)
 						{
 							this.ResponseETSetDataXML(item.Name.ToString(),
 									((DataTable)item.DataSource), item.GetFields(),
 									Response);
 						}
-						else if (item.DataSource.GetType().Name == "DataView")
+						else if (item.DataSource is DataView)
 						{
 							this.ResponseETSetDataXML(item.Name.ToString(),
 									((DataView)item.DataSource), item.GetFields(),
@@ -1113,19 +1121,19 @@ namespace PriviLia.PriviLiaActiveX
 					}
 					else
 					{
-						if (item.DataSource.GetType().Name == "DataSet")
+						if (item.DataSource is DataSet)
 						{
 							this.ResponseAliasSetDataXML(item.Name.ToString(),
 									((DataSet)item.DataSource), item.GetFields(),
 									Response);
 						}
-						else if (item.DataSource.GetType().Name == "DataTable")
+						else if (item.DataSource is DataTable)
 						{
 							this.ResponseAliasSetDataXML(item.Name.ToString(),
 									((DataTable)item.DataSource), item.GetFields(),
 									Response);
 						}
-						else if (item.DataSource.GetType().Name == "DataView")
+						else if (item.DataSource is DataView)
 						{
 							this.ResponseAliasSetDataXML(item.Name.ToString(),
 									((DataView)item.DataSource), item.GetFields(),
@@ -1167,7 +1175,7 @@ namespace PriviLia.PriviLiaActiveX
 			}
 
 			DataTable rsList;
-			rsList = dataview.Table;
+			rsList = dataview.ToTable();
 
 			if (rsList == null)
 			{
@@ -1197,7 +1205,7 @@ namespace PriviLia.PriviLiaActiveX
 			}
 
 			DataTable rsList;
-			rsList = dataview.Table;
+			rsList = dataview.ToTable();
 
 			if (rsList == null)
 			{
@@ -1253,7 +1261,7 @@ namespace PriviLia.PriviLiaActiveX
 
 					Response.Write("  <" + strFildName + ">");
 					Response.Write("<![CDATA[");
-					Response.Write(strFildValue);
+					Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
 					Response.Write("]]>");
 					Response.Write("</" + strFildName + ">\r\n");
 				}// end for
@@ -1336,7 +1344,7 @@ namespace PriviLia.PriviLiaActiveX
 						
 						Response.Write("  <" + strFildName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue);
+						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
 						Response.Write("</" + strFildName + ">\r\n");
 					}
@@ -1397,7 +1405,7 @@ namespace PriviLia.PriviLiaActiveX
 
 					Response.Write("  <" + strFildName + ">");
 					Response.Write("<![CDATA[");
-					Response.Write(strFildValue);
+					Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
 					Response.Write("]]>");
 					Response.Write("</" + strFildName + ">\r\n");
 				}// end for
@@ -1480,7 +1488,7 @@ namespace PriviLia.PriviLiaActiveX
 						
 						Response.Write("  <" + strFildName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue);
+						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
 						Response.Write("</" + strFildName + ">\r\n");
 					}
@@ -1627,7 +1635,7 @@ namespace PriviLia.PriviLiaActiveX
 
 					Response.Write("  <" + strColName + ">");
 					Response.Write("<![CDATA[");
-					Response.Write(strColValue);
+					Response.Write(strColValue.Replace("]]>", "]]]]><![CDATA[>"));
 					Response.Write("]]>");
 					Response.Write("</" + strColName + ">\r\n");
 				} //end foreach
@@ -1725,7 +1733,7 @@ namespace PriviLia.PriviLiaActiveX
 					strColName = strTemp[0].ToString();
 					Response.Write("  <" + strColName + ">");
 					Response.Write("<![CDATA[");
-					Response.Write(strColValue);
+					Response.Write(strColValue.Replace("]]>", "]]]]><![CDATA[>"));
 					Response.Write("]]>");
 					Response.Write("</" + strColName + ">\r\n");
 					
@@ -1764,7 +1772,7 @@ namespace PriviLia.PriviLiaActiveX
 			}
 
 			DataTable rsList;
-			rsList = dataview.Table;
+			rsList = dataview.ToTable();
 
 			if (rsList == null)
 			{
@@ -1809,7 +1817,7 @@ namespace PriviLia.PriviLiaActiveX
 			}
 
 			DataTable rsList;
-			rsList = dataview.Table;
+			rsList = dataview.ToTable();
 
 			if (rsList == null)
 			{
@@ -1879,7 +1887,7 @@ namespace PriviLia.PriviLiaActiveX
 
 						Response.Write("  <" + strColName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strColValue);
+						Response.Write(strColValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
 						Response.Write("</" + strColName + ">\r\n");
 					}
@@ -1963,7 +1971,7 @@ namespace PriviLia.PriviLiaActiveX
 						
 						Response.Write("  <" + strFildName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue);
+						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
 						Response.Write("</" + strFildName + ">\r\n");
 					}
@@ -2021,7 +2029,7 @@ namespace PriviLia.PriviLiaActiveX
 
 						Response.Write("  <" + strFildName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue);
+						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
 						Response.Write("</" + strFildName + ">\r\n");
 					}
@@ -2105,7 +2113,7 @@ namespace PriviLia.PriviLiaActiveX
 						
 						Response.Write("  <" + strFildName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue);
+						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
 						Response.Write("</" + strFildName + ">\r\n");
 					}
@@ -2200,7 +2208,7 @@ namespace PriviLia.PriviLiaActiveX
 
 				Response.Write("  <" + strColName + ">");
 				Response.Write("<![CDATA[");
-				Response.Write(strColValue);
+				Response.Write(strColValue.Replace("]]>", "]]]]><![CDATA[>"));
 				Response.Write("]]>");
 				Response.Write("</" + strColName + ">\r\n");
 			}
@@ -2267,7 +2275,7 @@ namespace PriviLia.PriviLiaActiveX
 
 				Response.Write("  <" + strColName + ">");
 				Response.Write("<![CDATA[");
-				Response.Write(strColValue);
+				Response.Write(strColValue.Replace("]]>", "]]]]><![CDATA[>"));
 				Response.Write("]]>");
 				Response.Write("</" + strColName + ">\r\n");
 			}
@@ -2305,7 +2313,7 @@ namespace PriviLia.PriviLiaActiveX
 			
 			Response.Write("  <" + strColName + ">");
 			Response.Write("<![CDATA[");
-			Response.Write(strColValue);
+			Response.Write(strColValue.Replace("]]>", "]]]]><![CDATA[>"));
 			Response.Write("]]>");
 			Response.Write("</" + strColName + ">\r\n");
 			

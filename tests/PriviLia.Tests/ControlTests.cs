@@ -30,9 +30,16 @@ namespace PriviLia.Tests
 			return text.ToString();
 		}
 
+		/// <summary>
+		/// A typed table, as a typed data set's designer makes them.
+		/// </summary>
+		sealed class OrdersTable : DataTable
+		{
+		}
+
 		static DataTable Orders()
 		{
-			DataTable table = new DataTable();
+			DataTable table = new OrdersTable();
 			table.Columns.Add("Name");
 			table.Columns.Add("TOTAL_AMT");
 			table.Rows.Add("Pens", "12");
@@ -124,7 +131,7 @@ namespace PriviLia.Tests
 			Assert.StartsWith("<object classid='clsid:D0CB6A0C-E656-4BF4-BD2D-6AE5EC183D7C' id='client'  style=\"z-index:2;\"", strHtml);
 			Assert.Contains("width='600px'", strHtml);
 			Assert.Contains("CODEBASE='" + control.CodeBase + "' name='client'>", strHtml);
-			Assert.Contains("<param name='filename' value='reports/" + HttpUtility.UrlEncode("月报 1.xml") + "'>", strHtml);
+			Assert.Contains("<param name='filename' value='reports/" + HttpUtility.UrlEncode("月报") + "%201.xml'>", strHtml);
 			Assert.Contains("<param name='Ruler' value='true'>", strHtml);
 			Assert.Contains("<param name='ReadOnly' value='True'>", strHtml);
 			Assert.Contains("<param name='Cursor' value='hand.cur'>", strHtml);
@@ -133,6 +140,7 @@ namespace PriviLia.Tests
 			Assert.Contains("<param name='BackColor' value='#0080FF'>", strHtml);
 			Assert.Contains("<param name='LicFile' value='/lic/site.lic'>\r\n</object>", strHtml);
 			Assert.DoesNotContain("textarea", strHtml);
+			Assert.StartsWith("<object classid='clsid:D0CB6A0C-E656-4BF4-BD2D-6AE5EC183D7C' id='PriviLia1' ", Render(new PriviLiaActiveX.PriviLiaActiveX()));
 		}
 
 		[Fact]
@@ -142,6 +150,7 @@ namespace PriviLia.Tests
 			control.ID = "client";
 			control.BindETSet("Orders", Orders(), new string[] { "Name=Name", "Amount=TOTAL_AMT", "Code=NO_SUCH" });
 			control.BindAliasSet(Orders());
+			control.BindETSet("Items", new DataView(Orders(), "TOTAL_AMT > 20", "Name", DataViewRowState.CurrentRows), new string[] { "Code=Name" });
 			control.SetAliasValue("Title", "June");
 			control.SetETSetStyle("orders", "color:red");
 			control.SetPriviLiaStyle("font-size:9pt");
@@ -153,6 +162,7 @@ namespace PriviLia.Tests
 			string strXml = HttpUtility.HtmlDecode(strHtml.Substring(iData, strHtml.IndexOf("</textarea>") - iData));
 			Assert.Contains("<CalneNor style=\"font-size:9pt\">", strXml);
 			Assert.Contains("<RowData name=\"Orders\" style=\"color:red\">", strXml);
+			Assert.Contains("<RowData name=\"Items\">\r\n<Row>  <Code><![CDATA[Ink & paper]]></Code>\r\n</Row>\r\n</RowData>", strXml);
 			Assert.Contains("client.ImportXML(document.getElementById(\"__client_Xml_Data__\").value);", strHtml);
 
 			// The client's data is the report's format: the report object imports it.

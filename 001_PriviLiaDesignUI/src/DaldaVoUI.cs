@@ -47,8 +47,9 @@ namespace PriviLiaDesignUI
 		/// <summary>
 		/// After this, Render writes nothing until Filename is set again.
 		/// </summary>
-		public void Dispose( )
+		public override void Dispose( )
 		{
+			base.Dispose( );
 			if( m_objRpt != null )
 			{
 				m_objRpt.Close();
@@ -74,8 +75,8 @@ namespace PriviLiaDesignUI
 			{
 				return m_strFilename;
 			}
-			// Each assignment creates a new server, replacing any earlier one. If creation throws,
-			// the message goes to m_strLastError and the earlier server is kept. The preview HTML
+			// Each assignment closes any earlier server and creates a new one in its place. If creation
+			// throws, the message goes to m_strLastError and the earlier server is kept. The preview HTML
 			// is refreshed only while DesignPreview is on.
 			set 
 			{ 
@@ -83,6 +84,8 @@ namespace PriviLiaDesignUI
 
 				try 
 				{ 
+					if( m_objRpt != null )
+						m_objRpt.Close( );
 					m_objRpt = new PriviLia.DaldaVo.DaldaVo( );    //new一个DaldaVo对象
 					m_objRpt.BgColor = ToHtmlColor( m_clrBgColor );
 				} 
@@ -139,13 +142,13 @@ namespace PriviLiaDesignUI
 				m_bDesignPreview = value;
 				if( m_bDesignPreview )
 				{
-					if( m_strFilename != "" )
+					if( m_strFilename != "" && m_objRpt != null )
 					{
 						if( m_objRpt.FileName != "" )
 						{
 							m_objRpt.Close();
-							m_objRpt.OpenDoc( m_strFilename );
 						}
+						m_objRpt.OpenDoc( m_strFilename );
 						m_strReportHtml = m_objRpt.GetData( "html.table" );
 					}
 				}

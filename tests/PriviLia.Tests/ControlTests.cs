@@ -106,8 +106,16 @@ namespace PriviLia.Tests
 			Assert.StartsWith("<table id=\"preview\" bgcolor=\"#FF8000\">", strHtml);
 			Assert.Equal("#FFFFFF", control.ToHtmlColor(Color.Empty));
 
-			control.Dispose();
+			((Control)control).Dispose();
 			Assert.Equal("", Render(control));
+			control.DesignPreview = true;
+
+			// A template named while preview is off is opened when preview is turned on.
+			control = new DaldaVoUI();
+			control.DesignPreview = false;
+			control.Filename = "/report.xml";
+			control.DesignPreview = true;
+			Assert.Contains("<tr><th>Name</th><th>Amount</th></tr>", control.GetReportHtml());
 		}
 
 		[Fact]

@@ -470,7 +470,7 @@ namespace PriviLia.DaldaVo
                 string strOldFname = m_objRpt.FileName;
                 if(strOldFname != strFilename)
                 {
-                    if(!this.OpenDoc(this.Filename))
+                    if(!this.OpenDoc(strFilename))
                     {
                         m_strLastError = "打开文件【" + this.Filename + "】出现错误！";
                     }

@@ -864,15 +864,15 @@ namespace PriviLia.DaldaVo
 			int iiCount = 0;
 			foreach(System.Data.DataTable myTable in RsList.Tables)
 			{
-				// Each table is bound to the ETSet named like the table. The first unknown name
-				// returns false at once, with the earlier tables already bound, and the results of
-				// the single binds are ignored.
+				// Each table is bound to the ETSet named like the table. The first unknown name or
+				// failed bind returns false at once, with the earlier tables already bound.
 				ETSet ppETSet = GetETSet(myTable.TableName);
 				if(ppETSet == null)
 					return false;
 
 				iiCount ++;
-				BindETSet(ppETSet,myTable);
+				if(!BindETSet(ppETSet,myTable))
+					return false;
 			}
 
 			if(iiCount > 0)

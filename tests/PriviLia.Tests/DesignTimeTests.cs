@@ -49,9 +49,10 @@ namespace PriviLia.Tests
 
 		/// <summary>
 		/// Runs the control's builder in a designer, pressing the named button of its modal form
-		/// (none: closes it). Tells whether the builder reported a change and committed it.
+		/// (none: closes it). Tells whether the builder reported a change, which it must also have
+		/// announced and committed.
 		/// </summary>
-		static bool EditInDesigner(System.Web.UI.Control control, string strButton, out bool bCommitted)
+		static bool EditInDesigner(System.Web.UI.Control control, string strButton)
 		{
 			DesignSite site = new DesignSite();
 			control.Site = site;
@@ -78,7 +79,7 @@ namespace PriviLia.Tests
 			Assert.True(bClosed);
 			Assert.Empty(Application.OpenForms.Cast<Form>());
 			Assert.Equal(bResult, bChanged);
-			bCommitted = bCommit;
+			Assert.Equal(bResult, bCommit);
 			return bResult;
 		}
 
@@ -93,11 +94,8 @@ namespace PriviLia.Tests
 			control.Filename = "report.xml";
 			Assert.Equal(TemplateSets, ListedSets(new DaldaVo.PriviLiaComponentEditorForm(control)));
 
-			bool bCommitted;
-			Assert.True(EditInDesigner(control, "Ok", out bCommitted));
-			Assert.True(bCommitted);
-			Assert.False(EditInDesigner(control, "Cancle", out bCommitted));
-			Assert.False(bCommitted);
+			Assert.True(EditInDesigner(control, "Ok"));
+			Assert.False(EditInDesigner(control, "Cancle"));
 		}
 
 		[Fact]
@@ -111,11 +109,8 @@ namespace PriviLia.Tests
 			control.Filename = "missing.xml";
 			Assert.Empty(ListedSets(new PriviLiaDesignUI.PriviLiaComponentEditorForm(control)));
 
-			bool bCommitted;
-			Assert.True(EditInDesigner(control, "Ok", out bCommitted));
-			Assert.True(bCommitted);
-			Assert.False(EditInDesigner(control, "Cancle", out bCommitted));
-			Assert.False(bCommitted);
+			Assert.True(EditInDesigner(control, "Ok"));
+			Assert.False(EditInDesigner(control, "Cancle"));
 		}
 
 		[Fact]
@@ -124,9 +119,7 @@ namespace PriviLia.Tests
 			PriviLiaActiveX.PriviLiaActiveX control = new PriviLiaActiveX.PriviLiaActiveX();
 			Assert.IsType<PriviLiaActiveX.PriviLiaComponentEditor>(TypeDescriptor.GetEditor(control, typeof(ComponentEditor)));
 			// The form is modal: the edit ends when it closes, and the empty form changes nothing.
-			bool bCommitted;
-			Assert.False(EditInDesigner(control, null, out bCommitted));
-			Assert.False(bCommitted);
+			Assert.False(EditInDesigner(control, null));
 		}
 	}
 }

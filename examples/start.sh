@@ -9,7 +9,7 @@ SITE=$HERE/site
 RUN=$(mktemp -d)
 
 mkdir -p "$SITE/bin"
-for part in 003_PriviLiaDaldaVo 001_PriviLiaDesignUI 002_PriviLiaPriviLiaActiveX; do
+for part in PriviLiaDaldaVo PriviLiaDesignUI PriviLia.PriviLiaActiveX; do
 	dotnet build "$HERE/../$part" -c Release --nologo -v quiet
 	cp "$HERE/../$part"/bin/Release/net48/*.dll "$SITE/bin/"
 done

@@ -5,13 +5,13 @@ namespace PriviLia.ETXML
     /// <summary>
     /// The GUID is the class ID that `new HttpXMLClass()` passes to CoCreateInstance. It must match
     /// the registered component exactly. If that class is not registered on the machine,
-    /// construction throws a COMException. TypeLibType value 2 is the "can create" flag.
+    /// construction throws a COMException. TypeLibTypeFlags.FCanCreate marks it creatable.
     /// ClassInterfaceType.None exposes no class interface, so COM clients reach these members only
     /// through IHttpXML and HttpXML.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("53DB997C-5F3F-4F80-926D-5D72369CF1FE")]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public
     class HttpXMLClass : IHttpXML, HttpXML

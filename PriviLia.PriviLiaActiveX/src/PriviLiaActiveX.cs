@@ -687,16 +687,16 @@ namespace PriviLia.PriviLiaActiveX
 			char digitLow;
 			string strHex;
 
-			digitHigh = hexDigits[(int)BackColor.R >> 4];
-			digitLow = hexDigits[(int)BackColor.R & 0xF];
+			digitHigh = hexDigits[BackColor.R >> 4];
+			digitLow = hexDigits[BackColor.R & 0xF];
 			strHex = digitHigh.ToString() + digitLow;
 			
-			digitHigh = hexDigits[(int)BackColor.G >> 4];
-			digitLow = hexDigits[(int)BackColor.G & 0xF];
+			digitHigh = hexDigits[BackColor.G >> 4];
+			digitLow = hexDigits[BackColor.G & 0xF];
 			strHex += digitHigh.ToString() + digitLow;
 
-			digitHigh = hexDigits[(int)BackColor.B >> 4];
-			digitLow = hexDigits[(int)BackColor.B & 0xF];
+			digitHigh = hexDigits[BackColor.B >> 4];
+			digitLow = hexDigits[BackColor.B & 0xF];
 			strHex += digitHigh.ToString() + digitLow;
 			
 			string strColor = "#" + strHex;
@@ -898,16 +898,16 @@ namespace PriviLia.PriviLiaActiveX
 			char digitLow;
 			string strHex;
 
-			digitHigh = hexDigits[(int)BackColor.R >> 4];
-			digitLow = hexDigits[(int)BackColor.R & 0xF];
+			digitHigh = hexDigits[BackColor.R >> 4];
+			digitLow = hexDigits[BackColor.R & 0xF];
 			strHex = digitHigh.ToString() + digitLow;
 			
-			digitHigh = hexDigits[(int)BackColor.G >> 4];
-			digitLow = hexDigits[(int)BackColor.G & 0xF];
+			digitHigh = hexDigits[BackColor.G >> 4];
+			digitLow = hexDigits[BackColor.G & 0xF];
 			strHex += digitHigh.ToString() + digitLow;
 
-			digitHigh = hexDigits[(int)BackColor.B >> 4];
-			digitLow = hexDigits[(int)BackColor.B & 0xF];
+			digitHigh = hexDigits[BackColor.B >> 4];
+			digitLow = hexDigits[BackColor.B & 0xF];
 			strHex += digitHigh.ToString() + digitLow;
 			
 			string strColor = "#" + strHex;

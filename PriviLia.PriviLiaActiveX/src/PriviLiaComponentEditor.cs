@@ -27,7 +27,7 @@ namespace PriviLia.PriviLiaActiveX
 		
 			// Site is null outside a designer. Then no transaction or change notification is made,
 			// and the form opens directly.
-			System.IServiceProvider isp = ((System.Web.UI.Control)pPriviLia).Site;
+			System.IServiceProvider isp = pPriviLia.Site;
 
 			IComponentChangeService cs = null;
 			DesignerTransaction trans  = null;

@@ -82,7 +82,7 @@ namespace PriviLia.PriviLiaActiveX
 			{
 				strAPIType = "<font color=red>ATGrid报表控件设计状态</font>";
 			}
-			strHTML += "【<b>" + ((System.Web.UI.Control)pPriviLiaEX).ID + "</b>】<br>" + strAPIType ;
+			strHTML += "【<b>" + pPriviLiaEX.ID + "</b>】<br>" + strAPIType ;
 
 			// A null or empty template name shows a warning line instead.
 			if (pPriviLiaEX.FileName != null && pPriviLiaEX.FileName != "" )

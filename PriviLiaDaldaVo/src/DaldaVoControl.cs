@@ -322,16 +322,16 @@ namespace PriviLia.DaldaVo
         {
             char[] hexDigits = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'B', 'C', 'D', 'E', 'F' };
 
-            char ch0 = hexDigits[((int)color.R) >> 4];
-            char ch1 = hexDigits[((int)color.R) & 0xF];
+            char ch0 = hexDigits[color.R >> 4];
+            char ch1 = hexDigits[color.R & 0xF];
             string s = ch0.ToString() + ch1.ToString();
 
-            ch0 = hexDigits[(int)color.G >> 4];
-            ch1 = hexDigits[(int)color.G & 0xF];
+            ch0 = hexDigits[color.G >> 4];
+            ch1 = hexDigits[color.G & 0xF];
             string sg = ch0.ToString() + ch1.ToString();
 
-            ch0 = hexDigits[(int)color.B >> 4];
-            ch1 = hexDigits[(int)color.B & 0xF];
+            ch0 = hexDigits[color.B >> 4];
+            ch1 = hexDigits[color.B & 0xF];
             string sb = ch0.ToString() + ch1.ToString();
 
             string clr = "#" + s + sg + sb;

@@ -762,8 +762,7 @@ namespace PriviLia.PriviLiaActiveX
 			strScript = "var " + this.ID.ToString() + " = document.getElementById(\"" +
 				this.ID.ToString() + "\") \r\n";
 
-			string strScriptTemp1 = strScript;
-			strScript = strScriptTemp1 + this.ID.ToString() + ".ImportXML(document.getElementById(\"__" +
+			strScript += this.ID.ToString() + ".ImportXML(document.getElementById(\"__" +
 				this.ID.ToString() + "_Xml_Data__\").value); \r\n";
 				
 			strScript += this.ID.ToString() + ".Redraw(); \r\n";

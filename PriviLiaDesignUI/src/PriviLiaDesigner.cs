@@ -38,8 +38,7 @@ namespace PriviLiaDesignUI
 
 		private void OnFirstItemSelected( object sender, EventArgs e )
 		{
-			PriviLiaComponentEditor dlg = new PriviLiaComponentEditor();
-			System.ComponentModel.ComponentEditor editor = dlg;
+			PriviLiaComponentEditor editor = new PriviLiaComponentEditor();
 			// The one-argument overload passes no context or owner window, so the editor takes its
 			// services from the component's Site.
 			editor.EditComponent( Component );

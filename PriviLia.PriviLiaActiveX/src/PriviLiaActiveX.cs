@@ -176,8 +176,8 @@ namespace PriviLia.PriviLiaActiveX
 				return strVFilepath;
 			}
 			
-			int idxLastSplash = strVFilepath.LastIndexOf('/');
-			if (idxLastSplash == -1)
+			int idxLastSlash = strVFilepath.LastIndexOf('/');
+			if (idxLastSlash == -1)
 			{
 				return strVFilepath;
 			}
@@ -185,9 +185,9 @@ namespace PriviLia.PriviLiaActiveX
 			try
 			{
 				string strShortname = strVFilepath.Substring(
-					idxLastSplash + 1, strVFilepath.Length - idxLastSplash - 1);
+					idxLastSlash + 1, strVFilepath.Length - idxLastSlash - 1);
 				string strHeadpath= strVFilepath.Substring(
-					0, idxLastSplash + 1);
+					0, idxLastSlash + 1);
 				
 				strShortname = Server.UrlEncode(strShortname).Replace("+", "%20");
 			
@@ -1239,8 +1239,8 @@ namespace PriviLia.PriviLiaActiveX
 			Response.Write("<RowData name=\"" + name +
 				"\"" + strStyle + ">\r\n");
 
-			string strFildName = "";
-			string strFildValue = "";
+			string strFieldName = "";
+			string strFieldValue = "";
 			int i;
 
 			while (myReader.Read())
@@ -1249,20 +1249,20 @@ namespace PriviLia.PriviLiaActiveX
 
 				for (i = 0; i < myReader.FieldCount; i++)
 				{
-					strFildName = myReader.GetName(i);
+					strFieldName = myReader.GetName(i);
 
 					if (myReader.IsDBNull(i))
 					{
 						continue;
 					}
 
-					strFildValue = myReader.GetValue(i).ToString();
+					strFieldValue = myReader.GetValue(i).ToString();
 
-					Response.Write("  <" + strFildName + ">");
+					Response.Write("  <" + strFieldName + ">");
 					Response.Write("<![CDATA[");
-					Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
+					Response.Write(strFieldValue.Replace("]]>", "]]]]><![CDATA[>"));
 					Response.Write("]]>");
-					Response.Write("</" + strFildName + ">\r\n");
+					Response.Write("</" + strFieldName + ">\r\n");
 				}// end for
 
 				Response.Write("</Row>\r\n");
@@ -1309,9 +1309,9 @@ namespace PriviLia.PriviLiaActiveX
 			string strTemplate = "=";
 			char[] seps = strTemplate.ToCharArray();
 
-			string strFildValue = "";
+			string strFieldValue = "";
 			string strColName = "";
-			string strFildName = ""; // 实际为EtElement
+			string strFieldName = ""; // 实际为EtElement
 			
 			int i;
 			int j;
@@ -1327,25 +1327,25 @@ namespace PriviLia.PriviLiaActiveX
 					if (strTemp.Length > 1)
 					{
 						strColName = strTemp[1];
-						strFildValue = "";
+						strFieldValue = "";
 						
 						for (j = 0; j < myReader.FieldCount; j++)
 						{
-							strFildName = myReader.GetName(j);
+							strFieldName = myReader.GetName(j);
 							if (!myReader.IsDBNull(j) &&
-								strColName == strFildName)
+								strColName == strFieldName)
 							{
-								strFildValue = myReader.GetValue(j).ToString();
+								strFieldValue = myReader.GetValue(j).ToString();
 							}
 						}
 						
-						strFildName = strTemp[0];
+						strFieldName = strTemp[0];
 						
-						Response.Write("  <" + strFildName + ">");
+						Response.Write("  <" + strFieldName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
+						Response.Write(strFieldValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
-						Response.Write("</" + strFildName + ">\r\n");
+						Response.Write("</" + strFieldName + ">\r\n");
 					}
 				}
 
@@ -1383,8 +1383,8 @@ namespace PriviLia.PriviLiaActiveX
 			Response.Write("<RowData name=\"" + name +
 				"\"" + strStyle + ">\r\n");
 
-			string strFildName = "";
-			string strFildValue = "";
+			string strFieldName = "";
+			string strFieldValue = "";
 			int i;
 
 			while (myReader.Read())
@@ -1393,20 +1393,20 @@ namespace PriviLia.PriviLiaActiveX
 
 				for (i = 0; i < myReader.FieldCount; i++)
 				{
-					strFildName = myReader.GetName(i);
+					strFieldName = myReader.GetName(i);
 
 					if (myReader.IsDBNull(i))
 					{
 						continue;
 					}
 
-					strFildValue = myReader.GetValue(i).ToString();
+					strFieldValue = myReader.GetValue(i).ToString();
 
-					Response.Write("  <" + strFildName + ">");
+					Response.Write("  <" + strFieldName + ">");
 					Response.Write("<![CDATA[");
-					Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
+					Response.Write(strFieldValue.Replace("]]>", "]]]]><![CDATA[>"));
 					Response.Write("]]>");
-					Response.Write("</" + strFildName + ">\r\n");
+					Response.Write("</" + strFieldName + ">\r\n");
 				}// end for
 
 				Response.Write("</Row>\r\n");
@@ -1453,9 +1453,9 @@ namespace PriviLia.PriviLiaActiveX
 			string strTemplate = "=";
 			char[] seps = strTemplate.ToCharArray();
 
-			string strFildValue = "";
+			string strFieldValue = "";
 			string strColName = "";
-			string strFildName = ""; // 实际为EtElement
+			string strFieldName = ""; // 实际为EtElement
 			
 			int i;
 			int j;
@@ -1471,25 +1471,25 @@ namespace PriviLia.PriviLiaActiveX
 					if (strTemp.Length > 1)
 					{
 						strColName = strTemp[1];
-						strFildValue = "";
+						strFieldValue = "";
 						
 						for (j = 0; j < myReader.FieldCount; j++)
 						{
-							strFildName = myReader.GetName(j);
+							strFieldName = myReader.GetName(j);
 							if (!myReader.IsDBNull(j) &&
-								strColName == strFildName)
+								strColName == strFieldName)
 							{
-								strFildValue = myReader.GetValue(j).ToString();
+								strFieldValue = myReader.GetValue(j).ToString();
 							}
 						}
 						
-						strFildName = strTemp[0];
+						strFieldName = strTemp[0];
 						
-						Response.Write("  <" + strFildName + ">");
+						Response.Write("  <" + strFieldName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
+						Response.Write(strFieldValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
-						Response.Write("</" + strFildName + ">\r\n");
+						Response.Write("</" + strFieldName + ">\r\n");
 					}
 				}
 
@@ -1618,15 +1618,15 @@ namespace PriviLia.PriviLiaActiveX
 			Response.Write("<RowData name=\"" + strETSetName +
 				"\"" + strStyle + ">\r\n");
 
-			foreach (DataRow drDrow in RsList.Rows)
+			foreach (DataRow drRow in RsList.Rows)
 			{
 				Response.Write("<Row>");
 
-				foreach (DataColumn dcDco in RsList.Columns)
+				foreach (DataColumn dcColumn in RsList.Columns)
 				{
-					strColName = dcDco.ColumnName;
+					strColName = dcColumn.ColumnName;
 
-					strColValue = drDrow[strColName].ToString();
+					strColValue = drRow[strColName].ToString();
 					if (strColValue == null || strColValue.Trim() == "")
 					{
 						strColValue = "";
@@ -1702,13 +1702,13 @@ namespace PriviLia.PriviLiaActiveX
 			Response.Write("<RowData name=\"" + strETSetName +
 				"\"" + strStyle + ">\r\n");
 
-			foreach (DataRow drDrow in RsList.Rows)
+			foreach (DataRow drRow in RsList.Rows)
 			{
 				Response.Write("<Row>");
 				
-				foreach (string strTemp2 in fieldList)
+				foreach (string strEntry in fieldList)
 				{
-					strTemp = strTemp2.Split(seps);
+					strTemp = strEntry.Split(seps);
 
 					if (strTemp.Length <= 1)
 					{
@@ -1718,7 +1718,7 @@ namespace PriviLia.PriviLiaActiveX
 					strColName = strTemp[1].ToString();
 					try
 					{
-						strColValue = drDrow[strColName].ToString();
+						strColValue = drRow[strColName].ToString();
 						if (strColValue == null)
 						{
 							strColValue = "";
@@ -1940,9 +1940,9 @@ namespace PriviLia.PriviLiaActiveX
 				string strTemplate = "=";
 				char[] seps = strTemplate.ToCharArray();
 
-				string strFildValue = "";
+				string strFieldValue = "";
 				string strColName = "";
-				string strFildName = ""; // 实际为EtElement
+				string strFieldName = ""; // 实际为EtElement
 				
 				int i;
 				int j;
@@ -1954,25 +1954,25 @@ namespace PriviLia.PriviLiaActiveX
 					if (strTemp.Length > 1)
 					{
 						strColName = strTemp[1];
-						strFildValue = "";
+						strFieldValue = "";
 						
 						for (j = 0; j < myReader.FieldCount; j++)
 						{
-							strFildName = myReader.GetName(j);
+							strFieldName = myReader.GetName(j);
 							if (!myReader.IsDBNull(j) &&
-								strColName == strFildName)
+								strColName == strFieldName)
 							{
-								strFildValue = myReader.GetValue(j).ToString();
+								strFieldValue = myReader.GetValue(j).ToString();
 							}
 						}
 						
-						strFildName = strTemp[0];
+						strFieldName = strTemp[0];
 						
-						Response.Write("  <" + strFildName + ">");
+						Response.Write("  <" + strFieldName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
+						Response.Write(strFieldValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
-						Response.Write("</" + strFildName + ">\r\n");
+						Response.Write("</" + strFieldName + ">\r\n");
 					}
 				}
 			}
@@ -2010,27 +2010,27 @@ namespace PriviLia.PriviLiaActiveX
 			
 			if (myReader.Read())
 			{
-				string strFildName = "";
-				string strFildValue = "";
+				string strFieldName = "";
+				string strFieldValue = "";
 
 				for (int i = 0; i < myReader.FieldCount; i++)
 				{
 					try
 					{
-						strFildName = myReader.GetName(i);
+						strFieldName = myReader.GetName(i);
 
 						if (myReader.IsDBNull(i))
 						{
 							continue;
 						}
 
-						strFildValue = myReader.GetValue(i).ToString();
+						strFieldValue = myReader.GetValue(i).ToString();
 
-						Response.Write("  <" + strFildName + ">");
+						Response.Write("  <" + strFieldName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
+						Response.Write(strFieldValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
-						Response.Write("</" + strFildName + ">\r\n");
+						Response.Write("</" + strFieldName + ">\r\n");
 					}
 					catch (Exception e)
 					{
@@ -2082,9 +2082,9 @@ namespace PriviLia.PriviLiaActiveX
 				string strTemplate = "=";
 				char[] seps = strTemplate.ToCharArray();
 
-				string strFildValue = "";
+				string strFieldValue = "";
 				string strColName = "";
-				string strFildName = ""; // 实际为EtElement
+				string strFieldName = ""; // 实际为EtElement
 				
 				int i;
 				int j;
@@ -2096,25 +2096,25 @@ namespace PriviLia.PriviLiaActiveX
 					if (strTemp.Length > 1)
 					{
 						strColName = strTemp[1];
-						strFildValue = "";
+						strFieldValue = "";
 						
 						for (j = 0; j < myReader.FieldCount; j++)
 						{
-							strFildName = myReader.GetName(j);
+							strFieldName = myReader.GetName(j);
 							if (!myReader.IsDBNull(j) &&
-								strColName == strFildName)
+								strColName == strFieldName)
 							{
-								strFildValue = myReader.GetValue(j).ToString();
+								strFieldValue = myReader.GetValue(j).ToString();
 							}
 						}
 						
-						strFildName = strTemp[0];
+						strFieldName = strTemp[0];
 						
-						Response.Write("  <" + strFildName + ">");
+						Response.Write("  <" + strFieldName + ">");
 						Response.Write("<![CDATA[");
-						Response.Write(strFildValue.Replace("]]>", "]]]]><![CDATA[>"));
+						Response.Write(strFieldValue.Replace("]]>", "]]]]><![CDATA[>"));
 						Response.Write("]]>");
-						Response.Write("</" + strFildName + ">\r\n");
+						Response.Write("</" + strFieldName + ">\r\n");
 					}
 				}
 			}
@@ -2194,12 +2194,12 @@ namespace PriviLia.PriviLiaActiveX
 			string strColName;
 			string strColValue;
 			
-			DataRow drCurDrow = dt.Rows[0];
-			foreach (DataColumn dcDco in dt.Columns)
+			DataRow drCurRow = dt.Rows[0];
+			foreach (DataColumn dcColumn in dt.Columns)
 			{
-				strColName = dcDco.ColumnName;
+				strColName = dcColumn.ColumnName;
 
-				strColValue = drCurDrow[strColName].ToString();
+				strColValue = drCurRow[strColName].ToString();
 				if (strColValue == null)
 				{
 					strColValue = "";
@@ -2246,7 +2246,7 @@ namespace PriviLia.PriviLiaActiveX
 			string strColName;
 			string strColValue;
 			
-			DataRow drCurDrow = dt.Rows[0];
+			DataRow drCurRow = dt.Rows[0];
 			for (int i = 0; i < fieldList.Length; i++)
 			{
 				strTemp = fieldList[i].Split(seps);
@@ -2259,7 +2259,7 @@ namespace PriviLia.PriviLiaActiveX
 				strColName = strTemp[1];
 				try
 				{
-					strColValue = drCurDrow[strColName].ToString();
+					strColValue = drCurRow[strColName].ToString();
 				}
 				catch
 				{

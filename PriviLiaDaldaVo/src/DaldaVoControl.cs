@@ -139,12 +139,12 @@ namespace PriviLia.DaldaVo
             get {
                 return(m_strFilename);
             }
-            // Every property setter calls OnPrepertyChanged, so the preview is rebuilt as soon as
+            // Every property setter calls OnPropertyChanged, so the preview is rebuilt as soon as
             // a value changes in the designer.
             set {
                 m_strFilename = value;
                 
-                this.OnPrepertyChanged();
+                this.OnPropertyChanged();
             }
         }
 
@@ -158,7 +158,7 @@ namespace PriviLia.DaldaVo
             set {
                 m_bDesignPreview = value;
                 
-                this.OnPrepertyChanged();
+                this.OnPropertyChanged();
             }
         }
 
@@ -172,7 +172,7 @@ namespace PriviLia.DaldaVo
             set {
                 m_strReportStyle = value;
                 
-                OnPrepertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -186,7 +186,7 @@ namespace PriviLia.DaldaVo
             }
             set {
                 m_clrBgColor = value;
-                OnPrepertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -200,7 +200,7 @@ namespace PriviLia.DaldaVo
             set {
                 m_bReadOnly = value;
                 
-                OnPrepertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -213,7 +213,7 @@ namespace PriviLia.DaldaVo
             }
             set {
                 m_strCursorUrl = value;
-                OnPrepertyChanged();
+                OnPropertyChanged();
             }
         }
        
@@ -229,7 +229,7 @@ namespace PriviLia.DaldaVo
             set 
             {
                 m_strReportAlign = value;
-                OnPrepertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -245,7 +245,7 @@ namespace PriviLia.DaldaVo
             set 
             {
                 m_strTitle = value;
-                OnPrepertyChanged();
+                OnPropertyChanged();
             }
         }
         
@@ -261,7 +261,7 @@ namespace PriviLia.DaldaVo
             set 
             {
                 m_strTableId = value;
-                OnPrepertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -309,7 +309,7 @@ namespace PriviLia.DaldaVo
         /// </summary>
         public string GetReportHtml()
         {
-            OnPrepertyChanged();
+            OnPropertyChanged();
             return m_strReportHtml;
         }
 
@@ -418,7 +418,7 @@ namespace PriviLia.DaldaVo
         }
 
         //在属性改变后要做的工作
-        private void OnPrepertyChanged()
+        private void OnPropertyChanged()
         { 
             // Refreshes the preview HTML and the last error after a property change. With
             // DesignPreview on, the template is closed and reopened on every call. With it off,

@@ -187,7 +187,7 @@ namespace PriviLia.DaldaVo
 		
 		private void PriviLiaComponentEditorForm_Load(object sender, System.EventArgs e)
 		{
-			LisetServerETSet();
+			ListServerETSet();
 		}
         
         private void Ok_Click(object sender, System.EventArgs e)
@@ -205,7 +205,7 @@ namespace PriviLia.DaldaVo
         /// "ETSet.&lt;name&gt;" entry per data set in index order. An empty file name or a missing
         /// report object leaves the list empty.
         /// </summary>
-        private void LisetServerETSet()
+        private void ListServerETSet()
         {
             // The list is cleared first so that reloading never duplicates entries.
             ListETSet.Items.Clear();
@@ -215,23 +215,23 @@ namespace PriviLia.DaldaVo
                 return;
             }
 
-            DaldaVo m_objRpt = m_PriviLia.GetPriviLiaObj();
+            DaldaVo objRpt = m_PriviLia.GetPriviLiaObj();
 
-            if(m_objRpt == null)
+            if(objRpt == null)
             {
                 return;
             }
            
-            AliasSet aliase = m_objRpt.GetAliasSet();
+            AliasSet aliase = objRpt.GetAliasSet();
             
             if(aliase != null)
             {
                 ListETSet.Items.Add("AliasSet.AliasSet1");
             }
             
-            for(int i=0;i<m_objRpt.GetETSetCount();i++)
+            for(int i=0;i<objRpt.GetETSetCount();i++)
             {   
-                string strName = m_objRpt.GetETSetName(i);
+                string strName = objRpt.GetETSetName(i);
                 
                 ListETSet.Items.Add("ETSet." + strName);
             }

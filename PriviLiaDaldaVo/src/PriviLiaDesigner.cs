@@ -90,7 +90,7 @@ namespace PriviLia.DaldaVo
 
             strControlDesHtml += "<tr><td valign=middle align=center style='font-size: 16px;'>";
 						
-            // GetReportHtml runs OnPrepertyChanged, so with DesignPreview on, every redraw reopens
+            // GetReportHtml runs OnPropertyChanged, so with DesignPreview on, every redraw reopens
             // and re-reads the template.
             string strHtml = objControl.GetReportHtml();
 

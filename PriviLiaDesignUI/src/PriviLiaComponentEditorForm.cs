@@ -187,7 +187,7 @@ namespace PriviLiaDesignUI
 
 		private void PriviLiaComponentEditorForm_Load(object sender, System.EventArgs e)
 		{
-			LisetServerETSet ();
+			ListServerETSet ();
 		}
 
 		private void Ok_Click(object sender, System.EventArgs e)
@@ -204,7 +204,7 @@ namespace PriviLiaDesignUI
 		/// one, then one "ETSet.&lt;name&gt;" entry per data set. A null or empty Filename, a
 		/// failed server creation or a failed OpenDoc leaves the list empty.
 		/// </summary>
-		private void LisetServerETSet()
+		private void ListServerETSet()
 		{
 			ListETSet.Items.Clear( );
 			string strFileName = m_PriviLia.Filename;

@@ -73,9 +73,9 @@ namespace PriviLia.DaldaVo
             {
                 m_objRpt = new DaldaVo();
             }            
-            catch(System.Exception CustomException)
+            catch(System.Exception e)
             {
-                m_strLastError = CustomException.Message;
+                m_strLastError = e.Message;
             }
         }
 

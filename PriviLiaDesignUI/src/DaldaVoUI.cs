@@ -89,9 +89,9 @@ namespace PriviLiaDesignUI
 					m_objRpt = new PriviLia.DaldaVo.DaldaVo( );    //new一个DaldaVo对象
 					m_objRpt.BgColor = ToHtmlColor( m_clrBgColor );
 				} 
-				catch ( Exception TXError ) 
+				catch ( Exception e ) 
 				{
-					m_strLastError = TXError.Message;    // 返回新建出现意外的错误信息
+					m_strLastError = e.Message;    // 返回新建出现意外的错误信息
 				}
 				if( m_bDesignPreview && m_objRpt != null )
 				{
